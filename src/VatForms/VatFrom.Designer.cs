@@ -184,7 +184,7 @@ namespace VatForms
         {
             if (IsExternal)
             {
-                dsVatForm = objwsVatForms.wsGetVatDetails(this.DateFrom, this.DateUpto, this.TinFlag, this.InclTax, this.InclFreeTax, pComp, FKLocationID, dtLocationFilter);
+                dsVatForm = dsReport = objwsVatForms.wsGetVatDetails(this.DateFrom, this.DateUpto, this.TinFlag, this.InclTax, this.InclFreeTax, pComp, FKLocationID, dtLocationFilter);
             }
             else
             {
@@ -487,7 +487,7 @@ namespace VatForms
                 }
                 if (strMessage.StartsWith("FromToDateFormat"))
                 {
-                    strFromToDateFormat = strMessage.Substring(0, strMessage.IndexOf("\n") - 1);
+                    strFromToDateFormat = strMessage.Substring("FromToDateFormat".Length, strMessage.IndexOf("\n") - ("FromToDateFormat".Length + 1)).Trim();
                     strMessage = strMessage.Substring(strMessage.IndexOf("\n") + 1);
                 }
 
@@ -723,16 +723,16 @@ namespace VatForms
                 int intMonth = GeneralClass.BrironexConvert.ToDateTime(Date).Month;
                 strPvt = intMonth.ToString().PadLeft(2, '0');
             }
-            else if (FromToDateFormat.Substring(0, 2) == "yy")
-            {
-                int intYear = GeneralClass.BrironexConvert.ToDateTime(Date).Year;
-                strPvt = intYear.ToString().Substring(2, 2);
-            }
             else if (FromToDateFormat.Substring(0, 4) == "yyyy")
             {
                 int intYear = GeneralClass.BrironexConvert.ToDateTime(Date).Year;
                 strPvt = intYear.ToString();
                 intStart = 4;
+            }
+            else if (FromToDateFormat.Substring(0, 2) == "yy")
+            {
+                int intYear = GeneralClass.BrironexConvert.ToDateTime(Date).Year;
+                strPvt = intYear.ToString().Substring(2, 2);
             }
             strPvt += FromToDateFormat.Substring(intStart, 1);
             intStart++;
@@ -747,11 +747,11 @@ namespace VatForms
             intStart += 2;
             strPvt += FromToDateFormat.Substring(intStart, 1);
             intStart++;
-            if (FromToDateFormat.Substring(intStart, 2) == "yy")
+            if (FromToDateFormat.Substring(intStart) == "yy")
             {
                 strPvt += GeneralClass.BrironexConvert.ToDateTime(Date).Year.ToString().Substring(2, 2);
             }
-            else if (FromToDateFormat.Substring(intStart, 4) == "yyyy")
+            else if (FromToDateFormat.Substring(intStart) == "yyyy")
             {
                 strPvt += GeneralClass.BrironexConvert.ToDateTime(Date).Year.ToString();
                 intStart = 4;
