@@ -43,7 +43,7 @@ namespace ReportBase
             rtabHome.Groups.Add(rgbDateRange);
             rtabHome.Groups.Add(rgbView);
             btnView.Click += (sender, e) => SetViewData();
-            tsbExport.Click += (sender, e) => ExportExcelData(sender, e);
+            tsbExport.Click += ExportExcelData;
             ClientSize = new System.Drawing.Size(1100, 650);
             Controls.Add(rptControl);
             Controls.Add(rbnBase);
