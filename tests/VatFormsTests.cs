@@ -16,10 +16,10 @@ namespace VatForms.Tests
             ui.Dispose();
         }
 
-        private static VatFrom ShowExternal(string dateFormat = "dd/mm/yyyy")
+        private static VatFrom ShowExternal(string dateFormat = "dd/mm/yyyy", string tinFlag = "")
         {
             Data.WriteExternalReport(dateFormat);
-            new GenerateVatForm().ShowVatForm("ACME", "VatReport", true, true, "", "2024-04-01", "2024-06-30", Data.Dir + "\\Bin", "2024-04-01", "2025-03-31", false, "VAT Return");
+            new GenerateVatForm().ShowVatForm("ACME", "VatReport", true, true, tinFlag, "2024-04-01", "2024-06-30", Data.Dir + "\\Bin", "2024-04-01", "2025-03-31", false, "VAT Return");
             Application.DoEvents();
             return Application.OpenForms.OfType<VatFrom>().Single();
         }
@@ -44,6 +44,15 @@ namespace VatForms.Tests
             Assert.Contains("5\t1400.00\t70.00\t600.00\t30.00\t", form.rptControl.Text);
             DataRow trading = form.dsReport.Tables["Trading"].Rows[0];
             Assert.Equal(new object[] { 9427.00m, 600.00m, 8827.00m }, trading.ItemArray);
+        }
+
+        [Fact]
+        public void ExternalFormFetchesOnlyTheVouchersOfTheTinFlag()
+        {
+            VatFrom form = ShowExternal(tinFlag: "N");
+
+            Assert.Contains("5\t400.00\t20.00\t0\t0\t", form.rptControl.Text);
+            Assert.DoesNotContain("250.00", form.rptControl.Text);
         }
 
         [Fact]

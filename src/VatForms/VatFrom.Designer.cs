@@ -176,7 +176,8 @@ namespace VatForms
 
             Macro = "";
             MacroFileName = "";
-            TinFlag = "";
+            if (!IsExternal)
+                TinFlag = "";
             MacroString = "";
         }
 
