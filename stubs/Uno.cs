@@ -50,8 +50,14 @@ namespace unoidl.com.sun.star.uno
             return serviceName == "com.sun.star.frame.Desktop" ? this : null;
         }
 
+        /// <summary>
+        /// "_blank" and "_default" load into a new frame. Any other name names a frame, and the
+        /// stand-in has none; unless searchFlags holds FrameSearchFlag CREATE (8), nothing loads.
+        /// </summary>
         public lang.XComponent loadComponentFromURL(string url, string targetFrameName, int searchFlags, beans.PropertyValue[] arguments)
         {
+            if (targetFrameName != "_blank" && targetFrameName != "_default" && (searchFlags & 8) == 0)
+                return null;
             return new sheet.SpreadsheetDocument(File.ReadAllLines(new Uri(url).LocalPath));
         }
     }

@@ -469,7 +469,7 @@ namespace VatForms
                     theProps[1] = new unoidl.com.sun.star.beans.PropertyValue();
                     theProps[1].Name = "Hidden";
                     theProps[1].Value = new uno.Any(true);
-                    oDoc = oDesktop.loadComponentFromURL(strURL, "_bank", 0, theProps);
+                    oDoc = oDesktop.loadComponentFromURL(strURL, "_blank", 0, theProps);
                 }
                 else
                 {
@@ -495,7 +495,7 @@ namespace VatForms
                 while (strMessage != "")
                 {
                     SheetEndPos = strMessage.IndexOf("_SHEET_END");
-                    strFindLoop = strMessage.Substring(0, SheetEndPos - 1);
+                    strFindLoop = SheetEndPos < 0 ? strMessage.Trim() : strMessage.Substring(0, SheetEndPos - 1);
                     if (strFindLoop != "")
                     {
                         strSheetName = "";
@@ -682,7 +682,7 @@ namespace VatForms
                     }
                     else
                     {
-                        strMessage = strMessage.Substring(SheetEndPos + 10);
+                        strMessage = SheetEndPos < 0 ? "" : strMessage.Substring(SheetEndPos + 10);
                         sheetCount++;
                     }
                 }
