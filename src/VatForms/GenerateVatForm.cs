@@ -29,7 +29,10 @@ namespace VatForms
             // ShowDialog blocks the caller until the form closes; Show returns at once and leaves
             // the form open.
             if (ShowDialog)
+            {
                 Obj.ShowDialog();
+                Obj.Dispose();
+            }
             else
                 Obj.Show();
         }

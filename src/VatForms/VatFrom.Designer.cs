@@ -308,7 +308,7 @@ namespace VatForms
                 {
                     if (System.IO.File.Exists(ReportPath + "\\BRIRONEX" + MacroFileName))
                     {
-                        System.IO.File.Copy(ReportPath + "\\BRIRONEX" + MacroFileName, targetpath);
+                        System.IO.File.Copy(ReportPath + "\\BRIRONEX" + MacroFileName, targetpath, true);
                     }
                     dlgSave.InitialDirectory = ReportPath; dlgSave.FileName = MacroFileName; dlgSave.DefaultExt = ".xls";
                     if (System.Windows.Forms.DialogResult.OK == dlgSave.ShowDialog(this))
@@ -405,6 +405,7 @@ namespace VatForms
                 {
                     Microsoft.Win32.Registry.SetValue(@"HKEY_CURRENT_USER\Software\Microsoft\Office\" + oExcel.Version + @"\Excel\Security", "AccessVBOM", 1);
                 }
+                regRegistryKey.Close();
             }
             oExcel.Quit();
             ReleaseObject(oExcel);
