@@ -50,7 +50,10 @@ namespace VatForms.Tests
         public void ExternalFormFetchesOnlyTheVouchersOfTheTinFlag()
         {
             VatFrom form = ShowExternal(tinFlag: "N");
+            Assert.Contains("5\t400.00\t20.00\t0\t0\t", form.rptControl.Text);
 
+            form.rbnBase.Minimized = false;
+            form.btnView.PerformClick();
             Assert.Contains("5\t400.00\t20.00\t0\t0\t", form.rptControl.Text);
             Assert.DoesNotContain("250.00", form.rptControl.Text);
         }

@@ -806,6 +806,7 @@ namespace VatForms
         private System.Data.DataSet GetData(string MethodName, string TaxType)
         {
             System.Data.DataSet dsData = null;
+            string TinFlag;
             MethodName = MethodName.Trim();
             if (MethodName.Contains('~'))
             {
