@@ -126,7 +126,7 @@ namespace VatForms
             }
             rgbEReturn = new BrironexControls.BrironexRibbonGroup("rgbEReturn", "", true);
             btnEReturn = new BrironexControls.BrironexButtonHost("btnEReturn", "E-Return", true);
-            ((BrironexControls.BrironexButtonHost)this.btnEReturn).Click += new System.EventHandler(this.btnEReturn_Click);
+            this.btnEReturn.Click += new System.EventHandler(this.btnEReturn_Click);
             rgbEReturn.Items.Add(btnEReturn);
             this.rtabHome.Groups.Insert(this.rtabHome.Groups.IndexOf(this.rgbView), rgbEReturn);
 
@@ -610,9 +610,9 @@ namespace VatForms
                                             else
                                             {
                                                 if (IsODS)
-                                                    LOColCnt = WriteODSData(ds, oSheet, LOColCnt, GeneralClass.BrironexConvert.ToInt32(strData[0]), i, datarow, strData[1].ToString(), null);
+                                                    LOColCnt = WriteODSData(ds, oSheet, LOColCnt, GeneralClass.BrironexConvert.ToInt32(strData[0]), i, datarow, strData[1], null);
                                                 else
-                                                    LOColCnt = WriteExcelData(ds, oWorkSheet, LOColCnt, GeneralClass.BrironexConvert.ToInt32(strData[0]), i, datarow, strData[1].ToString(), null);
+                                                    LOColCnt = WriteExcelData(ds, oWorkSheet, LOColCnt, GeneralClass.BrironexConvert.ToInt32(strData[0]), i, datarow, strData[1], null);
                                             }
                                         }
                                     }
@@ -668,9 +668,9 @@ namespace VatForms
                                         else
                                         {
                                             if (IsODS)
-                                                LOColCnt = WriteODSData(ds, oSheet, LOColCnt, GeneralClass.BrironexConvert.ToInt32(strData[0]), GeneralClass.BrironexConvert.ToInt32(strData[1]), datarow, strData[2].ToString(), null);
+                                                LOColCnt = WriteODSData(ds, oSheet, LOColCnt, GeneralClass.BrironexConvert.ToInt32(strData[0]), GeneralClass.BrironexConvert.ToInt32(strData[1]), datarow, strData[2], null);
                                             else
-                                                LOColCnt = WriteExcelData(ds, oWorkSheet, LOColCnt, GeneralClass.BrironexConvert.ToInt32(strData[0]), GeneralClass.BrironexConvert.ToInt32(strData[1]), datarow, strData[2].ToString(), null);
+                                                LOColCnt = WriteExcelData(ds, oWorkSheet, LOColCnt, GeneralClass.BrironexConvert.ToInt32(strData[0]), GeneralClass.BrironexConvert.ToInt32(strData[1]), datarow, strData[2], null);
                                         }
                                     }
                                 }
