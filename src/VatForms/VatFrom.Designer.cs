@@ -250,12 +250,9 @@ namespace VatForms
                         {
 
                             objField.Subreport.DataSource.ConnectionString = null;
-                            if (dsInner != null)
+                            if (dsInner.Tables.Count > 0)
                             {
-                                if (dsInner.Tables.Count > 0)
-                                {
-                                    objField.Subreport.DataSource.Recordset = dsInner.Tables[0];
-                                }
+                                objField.Subreport.DataSource.Recordset = dsInner.Tables[0];
                             }
                         }
 
@@ -756,7 +753,6 @@ namespace VatForms
             else if (FromToDateFormat.Substring(intStart) == "yyyy")
             {
                 strPvt += GeneralClass.BrironexConvert.ToDateTime(Date).Year.ToString();
-                intStart = 4;
             }
             else if (FromToDateFormat.Substring(intStart, 2) == "mm")
             {
