@@ -429,7 +429,7 @@ namespace VatForms
                 Microsoft.Office.Interop.Excel.Worksheet oWorkSheet = null;
                 bool MultiSheet = false;
                 int sheetCount = 1;
-                int LOColCnt = 1;
+                int NextSrNo = 1;
                 int SheetEndPos = 0;
                 string strFindLoop = "";
                 string strSheetName = "sheet1";
@@ -582,7 +582,7 @@ namespace VatForms
                             if (blnListType)
                             {
                                 i = StartRow;
-                                LOColCnt = 1;
+                                NextSrNo = 1;
                                 foreach (System.Data.DataRow datarow in ds.Tables[0].Rows)
                                 {
                                     foreach (string strSplit in strUaeVATSplitWrite)
@@ -600,16 +600,16 @@ namespace VatForms
                                                         dcmlValue += GeneralClass.BrironexConvert.ToDecimal(datarow[str]);
                                                 }
                                                 if (IsODS)
-                                                    LOColCnt = WriteODSData(ds, oSheet, LOColCnt, GeneralClass.BrironexConvert.ToInt32(strData[0]), i, datarow, "", dcmlValue);
+                                                    NextSrNo = WriteODSData(ds, oSheet, NextSrNo, GeneralClass.BrironexConvert.ToInt32(strData[0]), i, datarow, "", dcmlValue);
                                                 else
-                                                    LOColCnt = WriteExcelData(ds, oWorkSheet, LOColCnt, GeneralClass.BrironexConvert.ToInt32(strData[0]), i, datarow, "", dcmlValue);
+                                                    NextSrNo = WriteExcelData(ds, oWorkSheet, NextSrNo, GeneralClass.BrironexConvert.ToInt32(strData[0]), i, datarow, "", dcmlValue);
                                             }
                                             else
                                             {
                                                 if (IsODS)
-                                                    LOColCnt = WriteODSData(ds, oSheet, LOColCnt, GeneralClass.BrironexConvert.ToInt32(strData[0]), i, datarow, strData[1], null);
+                                                    NextSrNo = WriteODSData(ds, oSheet, NextSrNo, GeneralClass.BrironexConvert.ToInt32(strData[0]), i, datarow, strData[1], null);
                                                 else
-                                                    LOColCnt = WriteExcelData(ds, oWorkSheet, LOColCnt, GeneralClass.BrironexConvert.ToInt32(strData[0]), i, datarow, strData[1], null);
+                                                    NextSrNo = WriteExcelData(ds, oWorkSheet, NextSrNo, GeneralClass.BrironexConvert.ToInt32(strData[0]), i, datarow, strData[1], null);
                                             }
                                         }
                                     }
@@ -642,7 +642,7 @@ namespace VatForms
                                         datarow["CurrToDateStr"] = GetDateStr(strFromToDateFormat, datarow["CurrToDate"]);
                                     }
                                 }
-                                LOColCnt = 1;
+                                NextSrNo = 1;
                                 foreach (string strSplit in strUaeVATSplitWrite)
                                 {
                                     string[] strData = strSplit.Split(',');
@@ -658,16 +658,16 @@ namespace VatForms
                                                     dcmlValue += GeneralClass.BrironexConvert.ToDecimal(datarow[str]);
                                             }
                                             if (IsODS)
-                                                LOColCnt = WriteODSData(ds, oSheet, LOColCnt, GeneralClass.BrironexConvert.ToInt32(strData[0]), GeneralClass.BrironexConvert.ToInt32(strData[1]), datarow, "", dcmlValue);
+                                                NextSrNo = WriteODSData(ds, oSheet, NextSrNo, GeneralClass.BrironexConvert.ToInt32(strData[0]), GeneralClass.BrironexConvert.ToInt32(strData[1]), datarow, "", dcmlValue);
                                             else
-                                                LOColCnt = WriteExcelData(ds, oWorkSheet, LOColCnt, GeneralClass.BrironexConvert.ToInt32(strData[0]), GeneralClass.BrironexConvert.ToInt32(strData[1]), datarow, "", dcmlValue);
+                                                NextSrNo = WriteExcelData(ds, oWorkSheet, NextSrNo, GeneralClass.BrironexConvert.ToInt32(strData[0]), GeneralClass.BrironexConvert.ToInt32(strData[1]), datarow, "", dcmlValue);
                                         }
                                         else
                                         {
                                             if (IsODS)
-                                                LOColCnt = WriteODSData(ds, oSheet, LOColCnt, GeneralClass.BrironexConvert.ToInt32(strData[0]), GeneralClass.BrironexConvert.ToInt32(strData[1]), datarow, strData[2], null);
+                                                NextSrNo = WriteODSData(ds, oSheet, NextSrNo, GeneralClass.BrironexConvert.ToInt32(strData[0]), GeneralClass.BrironexConvert.ToInt32(strData[1]), datarow, strData[2], null);
                                             else
-                                                LOColCnt = WriteExcelData(ds, oWorkSheet, LOColCnt, GeneralClass.BrironexConvert.ToInt32(strData[0]), GeneralClass.BrironexConvert.ToInt32(strData[1]), datarow, strData[2], null);
+                                                NextSrNo = WriteExcelData(ds, oWorkSheet, NextSrNo, GeneralClass.BrironexConvert.ToInt32(strData[0]), GeneralClass.BrironexConvert.ToInt32(strData[1]), datarow, strData[2], null);
                                         }
                                     }
                                 }
@@ -764,7 +764,7 @@ namespace VatForms
             }
             return strPvt;
         }
-        private int WriteExcelData(System.Data.DataSet dsData, Microsoft.Office.Interop.Excel.Worksheet workSheet, int j, int ColNo, int RowNo, System.Data.DataRow dr, string ColName, object ColValue)
+        private int WriteExcelData(System.Data.DataSet dsData, Microsoft.Office.Interop.Excel.Worksheet workSheet, int NextSrNo, int ColNo, int RowNo, System.Data.DataRow dr, string ColName, object ColValue)
         {
             if (ColValue != null)
                 WriteExcelCellData(ColNo, RowNo, typeof(decimal), ColValue, workSheet);
@@ -772,14 +772,14 @@ namespace VatForms
                 WriteExcelCellData(ColNo, RowNo, dsData.Tables[0].Columns[ColName].DataType, dr[ColName], workSheet);
             else if (ColName == "SrNo")
             {
-                WriteExcelCellData(ColNo, RowNo, typeof(decimal), j++, workSheet);
+                WriteExcelCellData(ColNo, RowNo, typeof(decimal), NextSrNo++, workSheet);
             }
             else
                 WriteExcelCellData(ColNo, RowNo, typeof(string), ColName, workSheet);
-            return j;
+            return NextSrNo;
         }
 
-        private int WriteODSData(System.Data.DataSet dsData, unoidl.com.sun.star.sheet.XSpreadsheet oSheet, int j, int ColNo, int RowNo, System.Data.DataRow dr, string ColName, object ColValue)
+        private int WriteODSData(System.Data.DataSet dsData, unoidl.com.sun.star.sheet.XSpreadsheet oSheet, int NextSrNo, int ColNo, int RowNo, System.Data.DataRow dr, string ColName, object ColValue)
         {
             if (ColValue != null)
                 WriteODSCellData(ColNo, RowNo, typeof(decimal), ColValue, oSheet);
@@ -787,11 +787,11 @@ namespace VatForms
                 WriteODSCellData(ColNo, RowNo, dsData.Tables[0].Columns[ColName].DataType, dr[ColName], oSheet);
             else if (ColName == "SrNo")
             {
-                WriteODSCellData(ColNo, RowNo, typeof(int), j++, oSheet);
+                WriteODSCellData(ColNo, RowNo, typeof(int), NextSrNo++, oSheet);
             }
             else
                 WriteODSCellData(ColNo, RowNo, typeof(string), ColName, oSheet);
-            return j;
+            return NextSrNo;
         }
 
         private void WriteExcelCellData(int ColNo, int RowNo, Type DataType, object Data, Microsoft.Office.Interop.Excel.Worksheet oSheet)
