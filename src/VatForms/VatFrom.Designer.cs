@@ -383,7 +383,7 @@ namespace VatForms
                 Microsoft.Win32.Registry.SetValue(@"HKEY_CURRENT_USER\Software\Microsoft\Office\" + oExcel.Version + @"\Excel\Security", "AccessVBOM", 1);
             else
             {
-                bool blnCreate = false;
+                bool blnFound = false;
                 string[] names = regRegistryKey.GetValueNames();
                 object val;
                 foreach (string name in names)
@@ -395,10 +395,10 @@ namespace VatForms
                         {
                             Microsoft.Win32.Registry.SetValue(@"HKEY_CURRENT_USER\Software\Microsoft\Office\" + oExcel.Version + @"\Excel\Security", "AccessVBOM", 1);
                         }
-                        blnCreate = true;
+                        blnFound = true;
                     }
                 }
-                if (blnCreate == false)
+                if (blnFound == false)
                 {
                     Microsoft.Win32.Registry.SetValue(@"HKEY_CURRENT_USER\Software\Microsoft\Office\" + oExcel.Version + @"\Excel\Security", "AccessVBOM", 1);
                 }
